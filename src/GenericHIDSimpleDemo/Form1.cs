@@ -1,0 +1,879 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace GenericHIDSimpleDemo
+{
+    public partial class Form1 : Form
+    {
+        // System Configuration Variables
+        private Boolean SystemFileRequiresUpdate = false;
+        private Boolean LicenseAgreement = false;
+        private Boolean loadedFlag = false;
+        private uint BattLevel = 0;
+        private uint CurrentTemp = 0;
+        private uint LightReading = 0;
+        /// <summary>
+        /// Set-point read from byte 12 by the last configuration read, without calibration. It is
+        /// passed to the calibration dialog.
+        /// </summary>
+        private int CurrentSet = 0;
+        /// <summary>
+        /// Offset in degrees, added to the temperature values from the device before they are
+        /// displayed.
+        /// </summary>
+        private int TempCalibration = 0;
+        /// <summary>
+        /// Ticks left before the next status poll.
+        /// </summary>
+        private int SecondCounter = 0;
+        /// <summary>
+        /// The Current* fields hold the last loaded or uploaded configuration, which
+        /// CheckForChanges compares against.
+        /// </summary>
+        private DateTime CurrentTimeStart = new DateTime();
+        private DateTime CurrentTimeEnd = new DateTime();
+        private bool CurrentMotionOff = new Boolean();
+        private bool CurrentMotionOn = new Boolean();
+        private int CurrentMotionDelay = 0;
+        private bool CurrentTempOff = new Boolean();
+        private bool CurrentTempOn = new Boolean();
+        private int CurrentTempSelected = 0;
+        private bool CurrentNightTimeReg = new Boolean();
+        private int CurrentLightValue = 0;
+        private bool CurrentDoorOn = new Boolean();
+        private bool CurrentDoorOff = new Boolean();
+        private int CurrentDoorSelected = 0;
+
+        public Form1()
+        {
+            try
+            {
+                InitializeComponent();
+            }
+            catch
+            {
+                // Disposes any controls already created before rethrowing the initialisation
+                // failure.
+                base.Dispose(true);
+                throw;
+            }
+        }
+
+
+
+        //SEND AND RECEIVE MESSAGES TO/FROM THE DEVICE
+        #region Convert and back converter
+
+        private int bcdCalculator(sbyte convertee1, sbyte convertee2)
+        {
+            // Worked example: convertee1 = 52 and convertee2 = 5 give (52 - 51) * 16 + 5 = 21.
+            return (((int)convertee1) - 51) * 16 + ((int)convertee2);
+        }
+
+        private int bcdCalculatorTwoDigits(int wholeNumber)
+        {
+            // Turns a decimal value from 0 to 99 into packed BCD, e.g. 45 gives 4 * 6 + 45 = 69 =
+            // 0x45. At 100 and above the result is no longer two BCD digits, e.g. 100 gives 0xA0.
+            return ((wholeNumber / 10) * 6) + wholeNumber;
+        }
+
+        private int bcdReverse(byte bcdFormatChar)
+        {
+            // Splits the byte into its high and low nibbles, e.g. 0x23 gives 2 * 10 + 3 = 23. A
+            // nibble above 9 is not rejected: 0x1A gives 20.
+            int convertee1 = ((int)(bcdFormatChar >> 4));
+            int convertee2 = ((int)(bcdFormatChar % 0x10));
+
+            return ((convertee1 * 10) + convertee2);
+        }
+
+        #endregion
+
+
+        #region Handle Incoming USB
+
+        /// <summary>
+        /// Byte 6 of the reply holds the reply id. Returns 0 when it equals commandID, 1 to 3 when
+        /// it is 0xFF and byte 7 holds that code, and 4 for anything else. Callers pass the request
+        /// id plus one (0x42 expects 0x43, 0x40 expects 0x41), and the buffer must hold at least 8
+        /// bytes.
+        /// </summary>
+        unsafe private int handleReturnMessage(byte* returnBufferPointer, byte commandID)
+        {
+            byte ValueBeforeXOR = (byte)(*(returnBufferPointer + 6));
+            if (commandID == ValueBeforeXOR)
+                return 0;
+            else if (ValueBeforeXOR == 0xff)
+            {
+                if (*(returnBufferPointer + 7) == 1)
+                    return 1;
+                else if (*(returnBufferPointer + 7) == 2)
+                    return 2;
+                else if (*(returnBufferPointer + 7) == 3)
+                    return 3;
+                else
+                    return 4;
+            }
+            else
+                return 4;
+        }
+
+        #endregion
+
+        #region DEVICE INTER-PROCESS COMMUNICATION FUNCTIONS
+
+
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            // Selects most important values
+            dtpTimeStart1.CustomFormat = "HH:mm"; //Defines dtpTimeStart as time format HH:mm
+            dtpTimeEnd1.CustomFormat = "HH:mm";
+
+            cboDarkness.Checked = false;
+            rdbMotionOff.Checked = true;
+
+            rdbTempOff.Checked = true;
+            rdbDoorOff.Checked = true;
+            // Index 0 is "15°C" here, but "Please select..." in the two delay lists.
+            cboTempMin.SelectedIndex = 0;
+            cboDoorDelay.SelectedIndex = 0;
+            cboMotionDelay.SelectedIndex = 0;
+            SystemFileRequiresUpdate = false;
+            loadedFlag = false;
+            // The prompt stays hidden until CheckForChanges finds a difference.
+            lblToSaveMessage.Visible = false;
+
+            // A true result closes the form with SystemFileRequiresUpdate set, so
+            // Form1_FormClosing rewrites the ini file.
+            if (ReadSystemIniFile() == true)
+            {
+                SystemFileRequiresUpdate = true;
+                Close();
+            }
+            else
+            {
+              if (!(LicenseAgreement))
+              {
+                  MessageBox.Show("Please read and sign the license agreement before using this software");
+                  ViewLicense licence = new ViewLicense(LicenseAgreement);
+                  licence.ShowDialog();
+                  // The licence result is copied back only when the dialog reports a configuration
+                  // change.
+                  if (licence.LicenseConfigUpdate == true)
+                  {
+                      SystemFileRequiresUpdate = true;
+                      LicenseAgreement = licence.LicenseAgreementSignedStatus; //Match the license status in Form1 with licence from ViewLicense
+                  }
+
+                  if (LicenseAgreement == false)
+                      Close();
+              }
+
+              // Zero makes the first tick with a connected device poll the status at once.
+              SecondCounter = 0;
+              connectToDevice(sender, e);
+
+
+             }
+
+            
+            return;
+        }
+
+        /// <summary>
+        /// Takes a snapshot of the current control values. CheckForChanges compares against it, so
+        /// call it after every load or upload, or the "Click Upload" prompt will stay visible.
+        /// </summary>
+        private void UpdateGlobalVariables() 
+        {
+            CurrentTimeStart = dtpTimeStart1.Value;
+            CurrentTimeEnd = dtpTimeEnd1.Value;
+
+            CurrentMotionOff = rdbMotionOff.Checked;
+            CurrentMotionOn = rdbMotionOn.Checked;
+            CurrentMotionDelay = cboMotionDelay.SelectedIndex;
+
+            CurrentTempOff = rdbTempOff.Checked;
+            CurrentTempOn = rdbTempOn.Checked;
+            CurrentTempSelected = cboTempMin.SelectedIndex;
+            CurrentNightTimeReg = cboDarkness.Checked;
+            CurrentLightValue = trkLightSensitivity.Value;
+
+            CurrentDoorOn = rdbDoorOn.Checked;
+            CurrentDoorOff = rdbDoorOff.Checked;
+            CurrentDoorSelected = cboDoorDelay.SelectedIndex;
+        
+        }
+
+        /// <summary>
+        /// Shows the save prompt if any control differs from the last snapshot. The door test and
+        /// the earlier groups meet in the final condition.
+        /// </summary>
+        private void CheckForChanges()
+        {
+            bool trueFlag = true;
+            bool savedChangeFlag = false;
+            
+            //CHECK WHETHER THE DATES HAVE CHANGED
+            if ((CurrentTimeStart != dtpTimeStart1.Value) || (CurrentTimeEnd != dtpTimeEnd1.Value))
+            {
+                savedChangeFlag = true;
+            }
+
+            //CHECK WHETHER THE MOTION SENSOR CONFIG HAS CHANGED
+            if ((CurrentMotionOff != rdbMotionOff.Checked) || (CurrentMotionOn != rdbMotionOn.Checked) || (CurrentMotionDelay != cboMotionDelay.SelectedIndex))
+            {
+                savedChangeFlag = true;
+            }
+
+            //CHECK WHETHER THE TEMPERATURE CONFIG HAS CHANGED
+            if ((CurrentTempOff != rdbTempOff.Checked) || (CurrentTempOn != rdbTempOn.Checked) || 
+                (CurrentTempSelected != cboTempMin.SelectedIndex) || (CurrentNightTimeReg != cboDarkness.Checked))
+            {
+                savedChangeFlag = true;
+            }
+
+            //CHECK WHETHER THE LIGHT SENSITIVITY HAS CHANGED
+            if (CurrentLightValue != trkLightSensitivity.Value)
+            {
+                savedChangeFlag = true;
+            }
+
+            //CHECK WHETHER THE DOOR SENSOR CONFIG HAS CHANGED
+            if ((CurrentDoorOn != rdbDoorOn.Checked) || (CurrentDoorOff != rdbDoorOff.Checked) || (CurrentDoorSelected != cboDoorDelay.SelectedIndex) || (savedChangeFlag == trueFlag))
+            {
+                lblToSaveMessage.Visible = true;
+            }
+            else
+            {
+                lblToSaveMessage.Visible = false;
+            }
+        }
+
+
+        #region FORM FUNCTIONS
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The ini file is written only when something in this session has set the flag.
+            if (SystemFileRequiresUpdate == true)
+            {
+                UpdateSystemIniFile();
+            }
+              
+        }
+        #endregion
+
+        #region Get Device Status
+
+        unsafe private void GetDeviceStatus()
+        {
+            byte* returnBufferPointer = sendPacket(0x00, 0x42, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
+            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x43);
+            if (_wrongMess == 0)
+            {
+                // Nothing on screen is updated when the reply id does not match.
+                BattLevel = (uint)(*(returnBufferPointer + 7));
+                // Bit 7 of byte 8 is dropped, so the reading is 0 to 127; 0x96 reads as 22.
+                CurrentTemp = (uint)(*(returnBufferPointer + 8) & 0x7F);
+                LightReading = (uint)(*(returnBufferPointer + 9));
+                bool checkStatus = rdbTempOn.Checked;
+
+                if (checkStatus == true)
+                {
+                    // The calibration offset is applied for display only; e.g. a reading of 22
+                    // with calibration -2 shows "20 C".
+                    int currentTempCalibrated = TempCalibration + (int)CurrentTemp;
+
+                    lblCurrTempVal.Text = Convert.ToString(currentTempCalibrated);
+                    lblCurrTempVal.Text += " C";
+
+                }
+                else
+                {
+                    lblCurrTempVal.Text = "-- C";
+                }
+
+                bool checkStatusDark = cboDarkness.Checked;
+
+                if (checkStatusDark == false)
+                {
+                    lblLightSensor.Enabled = false;
+                    lblLightSensorVal.Enabled = false;
+                    lblLightSensorVal.Text = "----";
+                }
+                else
+                {
+                    // Any non-zero light reading is shown as "Light"; only 0 counts as "Dark".
+                    if (LightReading == 0)
+                    {
+                        lblLightSensorVal.Text = "Dark";
+                    }
+                    else
+                    {
+                        lblLightSensorVal.Text = "Light";
+                    }
+
+
+                }              
+
+            }
+        }
+        #endregion
+
+        #region Configuration Page Functions
+        unsafe private void fillConfigurationPage()
+        {
+            bool noInvalidConfigValues = true;       // A false result indicates that there were INVALID parameters in the device configuration
+           
+            byte* returnBufferPointer = sendPacket(0x00, 0x3E, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
+            // Reply layout: bytes 7 and 8 are the start hour and minute, bytes 9 and 10 the end
+            // hour and minute (all BCD), then 11 motion, 12 temperature, 13 temperature check, 14
+            // light and 15 door.
+            byte valueBeforeXORStartHour = (byte)(*(returnBufferPointer + 7));
+            byte valueBeforeXORStartMinute = (byte)(*(returnBufferPointer + 8));
+            // Byte 11 keeps motion On in bit 7 and the delay in minutes in the low bits (0x0F =
+            // 15, 0x1E = 30, 0x3C = 60), so 0x8F means On with 15 minutes. Any other value turns
+            // the motion label red.
+            byte valueBeforeXORMon = (byte)(*(returnBufferPointer + 11));
+            byte valueBeforeXORTemp = (byte)(*(returnBufferPointer + 12));
+            byte valueBeforeXORTempCheck = (byte)(*(returnBufferPointer + 13));
+            byte valueBeforeXORLight = (byte)(*(returnBufferPointer + 14));
+            byte valueBeforeXORDoor = (byte)(*(returnBufferPointer + 15));
+
+            // Once configuration data has been loaded from system, re-set labels to black, this negates the previous invalid parameter problems
+            // that may have been flagged up if a config file with illegal parameters had been loaded
+            
+            label1.ForeColor = System.Drawing.Color.Black; 
+            label3.ForeColor = System.Drawing.Color.Black;
+            label4.ForeColor = System.Drawing.Color.Black;
+            label6.ForeColor = System.Drawing.Color.Black;
+            label5.ForeColor = System.Drawing.Color.Black;
+
+
+            //  CHECK THE RAW DATA TO SEE IF IT'S IN A VALID FORMAT
+            // RAW DATA IS BCD - THE TIME IS NOT REPRESENTED IN Hex, so 0x14 in raw data is not 14hrs - you must use bcdReverse to convert from BCD to INT 
+
+            byte firstConvertchar = (byte)(*(returnBufferPointer + 9));
+            byte secondConvertchar = (byte)(*(returnBufferPointer + 10));
+
+           // The bounds are compared in raw BCD, so 0x23 (23 h) is the largest hour and 0x59 (59
+           // min) the largest minute that passes.
+           if ((valueBeforeXORStartHour < 0x24) && (valueBeforeXORStartMinute < 0x5A) && (firstConvertchar < 0x24) && (secondConvertchar < 0x5A))
+            {
+                int firstBoxReverse = this.bcdReverse(firstConvertchar);
+                int secondBoxReverse = this.bcdReverse(secondConvertchar);
+
+            //Time 1 Start
+            DateTime value1 = new DateTime(2001, 10, 10, this.bcdReverse(valueBeforeXORStartHour), this.bcdReverse(valueBeforeXORStartMinute), 0, 0);
+                // The calendar date is fixed; only the hour and minute come from the device.
+                dtpTimeStart1.Value = value1;
+
+            //Time 2 End
+                DateTime value2 = new DateTime(2001, 10, 10, firstBoxReverse, secondBoxReverse, 0, 0);
+                dtpTimeEnd1.Value = value2;
+            
+            }
+            else 
+            {
+                // flag the problematic RAW data and continue with other integers
+                noInvalidConfigValues = false;
+                label1.ForeColor = System.Drawing.Color.Red;  
+            }
+
+
+           // Motion Sensor Config Data
+
+            if (valueBeforeXORMon == 0x80)// This means MOTION is ON checked and no delay selected
+            {
+                rdbMotionOn.Checked = true;
+                cboMotionDelay.SelectedIndex = 0;
+            }
+
+            else if (valueBeforeXORMon == 0x8F)// This means MOTION is ON checked and 15mins selected
+            {
+                rdbMotionOn.Checked = true;
+                cboMotionDelay.SelectedIndex = 1;
+            }
+
+            else if (valueBeforeXORMon == 0x9E)// This means MOTION is ON checked and 30mins selected
+            {
+                rdbMotionOn.Checked = true;
+                cboMotionDelay.SelectedIndex = 2;
+            }
+
+            else if (valueBeforeXORMon == 0xBC)// This means MOTION is ON checked and 60mins selected
+            {
+                rdbMotionOn.Checked = true;
+                cboMotionDelay.SelectedIndex = 3;
+            }
+
+            else if (valueBeforeXORMon == 0x00)// This means MOTION is OFF checked and no delay selected
+            {
+                rdbMotionOff.Checked = true;
+                cboMotionDelay.SelectedIndex = 0;
+            }
+
+            else if (valueBeforeXORMon == 0x0F)// This means MOTION is OFF checked and 15mins selected
+            {
+                rdbMotionOff.Checked = true;
+                cboMotionDelay.SelectedIndex = 1;
+            }
+
+            else if (valueBeforeXORMon == 0x1E)// This means MOTION is OFF checked and 30mins selected
+            {
+                rdbMotionOff.Checked = true;
+                cboMotionDelay.SelectedIndex = 2;
+            }
+
+            else if (valueBeforeXORMon == 0x3C)// This means MOTION is OFF checked and 60mins selected
+            {
+                rdbMotionOff.Checked = true;
+                cboMotionDelay.SelectedIndex = 3;
+            }
+
+            else
+            {
+                noInvalidConfigValues = false;
+                label4.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
+            }
+           
+           // Temperature configuration check on raw values 
+
+            if (valueBeforeXORTemp >= 0x26 && valueBeforeXORTemp <= 0x10C)
+            {
+                // In both branches byte 13 must lie between 0x0A and 0x1E, otherwise the
+                // temperature label turns red.
+                if (valueBeforeXORTempCheck >= 0x0A && valueBeforeXORTempCheck <= 0x1E)
+                {
+                    rdbTempOn.Checked = true;
+                    rdbTempOff.Checked = false;   
+
+                    //Gets the number in decimal from the HEX Data
+                    CurrentSet = (int)(*(returnBufferPointer + 12) & 0x7F);
+
+                    // The On branch drops bit 7 and adds the calibration offset. Example: byte
+                    // 0x96 gives CurrentSet 22, and a calibration of -2 selects index 5 ("20°C").
+                    // The index is clamped to 0 to 15 to match the sixteen entries from 15°C to
+                    // 30°C.
+                    if (CurrentSet + TempCalibration > 30)
+                    {
+                        cboTempMin.SelectedIndex = 15;
+                    }
+                    else if (CurrentSet + TempCalibration < 15)
+                    {
+                        cboTempMin.SelectedIndex = 0;
+                    }
+                    else
+                    {
+                        int result = CurrentSet + TempCalibration - 15;
+                        cboTempMin.SelectedIndex = result;
+                    }
+
+                }
+                else
+                {
+                    noInvalidConfigValues = false;
+                    label5.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
+                }
+            }
+            else if (valueBeforeXORTemp >= 0x0A && valueBeforeXORTemp <= 0x1E) // Temperature Values range is 0x0A - 0x1E ie 10deg - 30 deg
+            {
+                if (valueBeforeXORTempCheck >= 0x0A && valueBeforeXORTempCheck <= 0x1E)
+                {
+                    rdbTempOff.Checked = true;
+                    rdbTempOn.Checked = false;
+                    // In the Off branch the raw byte is used as it is, and the calibration offset
+                    // is not added.
+                    CurrentSet = (int)(*(returnBufferPointer + 12));
+
+                    if (CurrentSet > 30)
+                    {
+                        cboTempMin.SelectedIndex = 15;
+                    }
+                    else if (CurrentSet < 15)
+                    {
+                        cboTempMin.SelectedIndex = 0;
+                    }
+                    else
+                    {
+                        cboTempMin.SelectedIndex = CurrentSet - 15;
+                    }
+                }
+                else
+                {
+                    noInvalidConfigValues = false;
+                    label5.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
+                }
+                
+            }
+            else
+            {
+                noInvalidConfigValues = false;
+                label5.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
+            }
+           
+            //Light configuration check on raw values 
+            
+            if (valueBeforeXORLight >= 0x80 && valueBeforeXORLight < 0x8A) // Light value 128 and above represents ON (reg at night). Light sensitivity HEX range 0x80 (128) - 0x89 (137)
+            {
+                cboDarkness.Checked = true;
+                trkLightSensitivity.Enabled = true;
+                lblDark.Enabled = true;
+                lblLight.Enabled = true;
+                // 0x80 to 0x89 means night-time regulation is on, with the slider at byte minus
+                // 0x80. For example 0x85 gives 5, which fits the track bar maximum of 9.
+                trkLightSensitivity.Value = (int)(*(returnBufferPointer + 14) - 0x80);
+            }
+                else if (valueBeforeXORLight < 0x0A) // Light threshold 0x00 - 0x09 with night-time regulation OFF
+            {
+                trkLightSensitivity.Value = (int)valueBeforeXORLight;
+                cboDarkness.Checked = false;
+                trkLightSensitivity.Enabled = false;
+                lblDark.Enabled = false;
+                lblLight.Enabled = false;
+            }
+            else
+            {
+                noInvalidConfigValues = false;
+                label3.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
+            }
+
+            
+
+            // Door Sensor Config Data
+
+            if (valueBeforeXORDoor >= 0x80 && valueBeforeXORDoor < 0x86) // This means DOOR switch is ON and delay is 0-5
+            {
+                rdbDoorOn.Checked = true;
+                // 0x80 to 0x85 means the door switch is on. The low bits index cboDoorDelay
+                // directly, so 0x83 selects "3 Minutes" and 0x80 selects "Please select...".
+                cboDoorDelay.SelectedIndex = (int)(*(returnBufferPointer + 15) - 0x80);
+            }
+
+            else if (valueBeforeXORDoor < 0x06) // This means DOOR switch is OFF and delay is 0-5
+            {
+                rdbDoorOff.Checked = true;
+                cboDoorDelay.SelectedIndex = (int)(*(returnBufferPointer + 15));
+            }
+            else
+            {
+                noInvalidConfigValues = false;
+                label6.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
+             }
+
+            if (noInvalidConfigValues == false)
+            {
+                MessageBox.Show("Invalid parameter settings have been found. \r\n Use the configurator to set valid settings to the parameters highlighted in RED");
+            }
+
+        }
+
+
+
+
+        /// <summary>
+        /// Dependent controls are enabled only while their switch is on. disableConfigurationPage
+        /// turns everything off without conditions.
+        /// </summary>
+        private void enableConfigurationPage()
+        {
+            bool trueFlag = true;
+            dtpTimeStart1.Enabled = true;
+            dtpTimeEnd1.Enabled = true;
+            rdbMotionOn.Enabled = true;
+            rdbMotionOff.Enabled = true;
+
+            bool checkStatus = rdbMotionOn.Checked;
+
+            if (checkStatus == trueFlag)
+            {
+                cboMotionDelay.Enabled = true;
+            }
+ 
+            rdbTempOn.Enabled = true;
+            rdbTempOff.Enabled = true;
+
+            bool checkTempStatus = rdbTempOn.Checked;
+            
+            if (checkTempStatus == trueFlag)
+            {
+                cboTempMin.Enabled = true;
+                lblCurrTemp.Enabled = true;
+                lblCurrTempVal.Enabled = true;
+            }
+
+            cboDarkness.Enabled = true;
+            lblDarkness_2.Enabled = true;
+
+            bool checkStatusDark = cboDarkness.Checked;
+
+            if (checkStatusDark == trueFlag)
+            {
+                trkLightSensitivity.Enabled = true;
+                lblDark.Enabled = true;
+                lblLight.Enabled = true;
+                lblLightSensor.Enabled = true;
+                lblLightSensorVal.Enabled = true;
+            }
+
+            rdbDoorOn.Enabled = true;
+            rdbDoorOff.Enabled = true;
+
+            bool checkStatusDoors = rdbDoorOn.Checked;
+            
+            if (checkStatusDoors == trueFlag)
+            {
+                cboDoorDelay.Enabled = true;
+            }
+
+            label2.Enabled = true; //label 1 is never disabled because there is no delay option
+            label8.Enabled = true;
+            label9.Enabled = true;
+            label10.Enabled = true;
+            label15.Enabled = true;
+        }
+
+        private void disableConfigurationPage()
+        {
+            
+            dtpTimeStart1.Enabled = false;
+            dtpTimeEnd1.Enabled = false;
+            rdbMotionOn.Enabled = false;
+            rdbMotionOff.Enabled = false;
+
+            cboMotionDelay.Enabled = false;
+
+            rdbTempOn.Enabled = false;
+            rdbTempOff.Enabled = false;
+
+            cboTempMin.Enabled = false;
+            lblCurrTemp.Enabled = false;
+            lblCurrTempVal.Enabled = false;
+            // Resets the readings so old values are not shown while the device is absent.
+            lblCurrTempVal.Text = "-- C";
+
+            cboDarkness.Enabled = false;
+            lblDarkness_2.Enabled = false;
+            lblLightSensor.Enabled = false;
+            lblLightSensorVal.Enabled = false;
+            lblLightSensorVal.Text = "----";
+
+            trkLightSensitivity.Enabled = false;
+
+            rdbDoorOn.Enabled = false;
+            rdbDoorOff.Enabled = false;
+
+            cboDoorDelay.Enabled = false;
+            label2.Enabled = false;
+            lblDark.Enabled = false;
+            lblLight.Enabled = false;
+            label8.Enabled = false;
+            label9.Enabled = false;
+            label10.Enabled = false;
+            label15.Enabled = false;
+        }
+
+        #endregion
+       #endregion
+
+        private void checkConnection_Tick(object sender, EventArgs e)
+        {
+            connectToDevice(sender, e);
+            // The status poll runs only on every eleventh tick: the counter is reset to 10 and
+            // counts down to 0. With the timer's default 100 ms interval that is about once every
+            // 1.1 s.
+            if (SecondCounter == 0)
+            {
+                // Polling depends on connectToDevice writing exactly "Device Connected" into this
+                // label. Any other wording stops status reads.
+                if (lblConnectionStatus.Text == "Device Connected")
+                {
+                    SecondCounter = 10;
+                    GetDeviceStatus();
+                    CheckForChanges();
+                }
+            }
+            else
+            {
+                SecondCounter--;
+            }
+        }
+
+        private void rdbMotionOff_CheckedChanged(object sender, EventArgs e)
+        {
+            // Runs on every change of this button's Checked state, in either direction, and does
+            // not look at the new value.
+            cboMotionDelay.Enabled = false; //don't need the delay
+        }
+
+        private void rdbMotionOn_CheckedChanged(object sender, EventArgs e)
+        {
+            bool trueFlag = true;
+            cboMotionDelay.Enabled = trueFlag; //need the delay
+        }
+
+        private void rdbDoorOff_CheckedChanged(object sender, EventArgs e)
+        {
+            cboDoorDelay.Enabled = false; //don't need the delay
+        }
+
+        private void rdbDoorOn_CheckedChanged(object sender, EventArgs e)
+        {
+            cboDoorDelay.Enabled = true; //need the delay
+        }
+
+        private void rdbTempOff_CheckedChanged(object sender, EventArgs e)
+        {
+            cboTempMin.Enabled = false;
+            lblCurrTemp.Enabled = false;
+            lblCurrTempVal.Enabled = false;
+
+            bool trueFlag = true;
+
+            if (rdbTempOff.Checked == trueFlag)
+            {
+                lblDarkness_2.Visible = false;
+            }
+        }
+
+        private void rdbTempOn_CheckedChanged(object sender, EventArgs e)
+        {
+            bool trueFlag = true;
+
+            if (rdbMotionOn.Checked == trueFlag)
+            {
+                cboTempMin.Enabled = true;
+                lblCurrTemp.Enabled = true;
+                lblCurrTempVal.Enabled = true;
+            }
+
+            
+            // The night-time note is shown only while temperature control is on;
+            // rdbTempOff_CheckedChanged hides it.
+            if (rdbTempOn.Checked == trueFlag)
+            {
+                lblDarkness_2.Visible = true;
+            }
+
+           
+        }
+        
+        private void cboDarkness_CheckedChanged(object sender, EventArgs e)
+        {
+            bool checkStatusDark = cboDarkness.Checked;
+
+            if (checkStatusDark == false)
+            {
+                trkLightSensitivity.Enabled = false;
+                lblDark.Enabled = false;
+                lblLight.Enabled = false;
+                lblLightSensor.Enabled = false;
+                lblLightSensorVal.Enabled = false;
+                
+            }
+            else
+            {
+                trkLightSensitivity.Enabled = true;
+                lblDark.Enabled = true;
+                lblLight.Enabled = true;
+                lblLightSensor.Enabled = true;
+                lblLightSensorVal.Enabled = true;
+                
+            } 
+        }
+
+
+
+        //About and Firmware Version checked here
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            bool originalLicenseAgreementValue = LicenseAgreement;
+            bool flag = originalLicenseAgreementValue;
+            About aboutWindow = new About(originalLicenseAgreementValue);
+            aboutWindow.ShowDialog();
+
+            bool newLicenseAgreementStatus = aboutWindow.AbtLicenseStatus;
+
+            LicenseAgreement = newLicenseAgreementStatus;
+
+            // Only a change away from a signed licence closes the application, and the new status
+            // is saved to the ini file on closing.
+            if (newLicenseAgreementStatus != flag)
+            {
+                if (newLicenseAgreementStatus == false)
+                {
+                    MessageBox.Show("The License agreement must be signed to continue using this software. The application will now close", "License Agreement", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    SystemFileRequiresUpdate = true;
+                    Close();
+                }
+
+            }
+
+        }    
+        unsafe private void firmwareVersionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Request 0x40 expects reply 0x41, with the major version in byte 7 and the minor in
+            // byte 8. The message ends with a dot, e.g. "Version 3.2.".
+            byte* returnBufferPointer = sendPacket(0x00, 0x40, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
+            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x41);
+            if (_wrongMess == 0)
+            {
+                uint receivedMessMajor = (uint)(*(returnBufferPointer + 7));
+                byte receivedMessMinor = (byte)(*(returnBufferPointer + 8));
+
+                string major = Convert.ToString(receivedMessMajor);
+                string minor = Convert.ToString((int)receivedMessMinor);
+                string dp = ".";
+
+                MessageBox.Show("Version " + major + dp + minor + dp, "Firmware Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            return;
+        }
+
+        
+
+        
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            fillConfigurationPage();
+            // Must follow fillConfigurationPage so that the snapshot matches the values just
+            // loaded.
+            UpdateGlobalVariables();
+        }
+
+        private void setTempCalibrationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            bool trueFlag = true;
+            SetCalibration setCalibration = new SetCalibration(TempCalibration, CurrentSet);
+            setCalibration.ShowDialog();
+            bool ctrlStatusTemp = cboTempMin.Enabled;
+            // The calibration is kept only while the minimum-temperature list is enabled and the
+            // value has changed. The ini file is marked for update only when the dialog reports a
+            // configuration change.
+            if (ctrlStatusTemp == trueFlag)
+            {
+                int tempCalibratedValue = setCalibration.CalibrationValue;
+                if (TempCalibration != tempCalibratedValue)
+                {
+                    TempCalibration = tempCalibratedValue;
+                    bool tempConfigChanged = setCalibration.CalibrationConfigUpdate;
+                    if (tempConfigChanged == trueFlag)
+                    {
+                        SystemFileRequiresUpdate = true;
+                    }
+                }
+            }
+        }
+
+
+
+
+
+
+    }
+}
