@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -46,6 +48,14 @@ namespace GenericHIDSimpleDemo
         private bool CurrentDoorOn = new Boolean();
         private bool CurrentDoorOff = new Boolean();
         private int CurrentDoorSelected = 0;
+        /// <summary>
+        /// HID raw device node of the monitor, read from System.ini. One stream writes output
+        /// reports and the other reads input reports into ReceiveBuffer.
+        /// </summary>
+        private string DevicePath = "/dev/hidraw0";
+        private FileStream DeviceWriteStream = null;
+        private FileStream DeviceReadStream = null;
+        private IntPtr ReceiveBuffer = Marshal.AllocHGlobal(65);
 
         public Form1()
         {
@@ -124,6 +134,76 @@ namespace GenericHIDSimpleDemo
         #endregion
 
         #region DEVICE INTER-PROCESS COMMUNICATION FUNCTIONS
+
+        /// <summary>
+        /// Sends the 65-byte report [reportId, command, d1 .. d7, 0 ...] and returns the 65-byte
+        /// reply. With no device open, or when the device goes away, nothing is received and the
+        /// buffer is returned cleared.
+        /// </summary>
+        unsafe private byte* sendPacket(byte reportId, byte command, byte d1, byte d2, byte d3, byte d4, byte d5, byte d6, byte d7)
+        {
+            byte[] outputReport = new byte[65];
+            new byte[] { reportId, command, d1, d2, d3, d4, d5, d6, d7 }.CopyTo(outputReport, 0);
+            byte[] inputReport = new byte[65];
+            if (DeviceWriteStream != null)
+            {
+                try
+                {
+                    DeviceWriteStream.Write(outputReport, 0, 65);
+                    DeviceWriteStream.Flush();
+                    int received = 0;
+                    int count = 1;
+                    while (received < 65 && count > 0)
+                    {
+                        count = DeviceReadStream.Read(inputReport, received, 65 - received);
+                        received += count;
+                    }
+                }
+                catch (IOException)
+                {
+                    inputReport = new byte[65];
+                }
+            }
+            Marshal.Copy(inputReport, 0, ReceiveBuffer, 65);
+            return (byte*)ReceiveBuffer;
+        }
+
+        /// <summary>
+        /// Opens the device while its path exists and closes it when the path is gone. The
+        /// configuration page is loaded on the first connection only.
+        /// </summary>
+        private void connectToDevice(object sender, EventArgs e)
+        {
+            if (File.Exists(DevicePath))
+            {
+                if (DeviceWriteStream == null)
+                {
+                    DeviceWriteStream = new FileStream(DevicePath, FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
+                    DeviceReadStream = new FileStream(DevicePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                    lblConnectionStatus.Text = "Device Connected";
+                    enableConfigurationPage();
+                    if (loadedFlag == false)
+                    {
+                        loadedFlag = true;
+                        fillConfigurationPage();
+                        UpdateGlobalVariables();
+                    }
+                }
+            }
+            else
+            {
+                if (DeviceWriteStream != null)
+                {
+                    DeviceWriteStream.Dispose();
+                    DeviceReadStream.Dispose();
+                    DeviceWriteStream = null;
+                    DeviceReadStream = null;
+                }
+                lblConnectionStatus.Text = "Device Not Connected";
+                disableConfigurationPage();
+                loadedFlag = false;
+            }
+        }
 
 
         private void Form1_Load(object sender, EventArgs e)
@@ -264,6 +344,63 @@ namespace GenericHIDSimpleDemo
                 UpdateSystemIniFile();
             }
               
+        }
+
+        /// <summary>
+        /// Reads System.ini from the working folder. Returns false when every value was read;
+        /// otherwise tells the user, keeps the defaults and returns true.
+        /// </summary>
+        private bool ReadSystemIniFile()
+        {
+            bool licenseValue = false;
+            int calibrationValue = 0;
+            string devicePathValue = null;
+            int valuesRead = 0;
+            try
+            {
+                foreach (string line in File.ReadAllLines("System.ini"))
+                {
+                    string[] setting = line.Split(new char[] { '=' }, 2);
+                    if (setting[0] == "LicenseAgreement")
+                    {
+                        licenseValue = (int.Parse(setting[1]) == 1);
+                        valuesRead++;
+                    }
+                    else if (setting[0] == "TempCalibration")
+                    {
+                        calibrationValue = int.Parse(setting[1]);
+                        valuesRead++;
+                    }
+                    else if (setting[0] == "DevicePath" && setting[1].Trim() != "")
+                    {
+                        devicePathValue = setting[1].Trim();
+                        valuesRead++;
+                    }
+                }
+            }
+            catch (SystemException)
+            {
+                valuesRead = 0;
+            }
+
+            if (valuesRead != 3)
+            {
+                MessageBox.Show("The system file System.ini is missing or cannot be read. The default settings will be saved and the application will now close.", "System File", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return true;
+            }
+
+            LicenseAgreement = licenseValue;
+            TempCalibration = calibrationValue;
+            DevicePath = devicePathValue;
+            return false;
+        }
+
+        private void UpdateSystemIniFile()
+        {
+            File.WriteAllLines("System.ini", new string[] {
+                "LicenseAgreement=" + (LicenseAgreement ? 1 : 0),
+                "TempCalibration=" + TempCalibration,
+                "DevicePath=" + DevicePath });
         }
         #endregion
 
@@ -677,6 +814,47 @@ namespace GenericHIDSimpleDemo
             label15.Enabled = false;
         }
 
+        /// <summary>
+        /// Writes the page to the device as the inverse of fillConfigurationPage: the times with
+        /// 0x3A, then motion, temperature, temperature check, light and door with 0x3C.
+        /// </summary>
+        unsafe private void cmdUpload_Click(object sender, EventArgs e)
+        {
+            int[] motionDelays = { 0x00, 0x0F, 0x1E, 0x3C };
+            byte motion = (byte)((rdbMotionOn.Checked ? 0x80 : 0x00) + motionDelays[cboMotionDelay.SelectedIndex]);
+            byte temp = (byte)(15 + cboTempMin.SelectedIndex);
+            if (rdbTempOn.Checked)
+            {
+                temp = (byte)(0x80 | (15 + cboTempMin.SelectedIndex - TempCalibration));
+            }
+            byte light = (byte)((cboDarkness.Checked ? 0x80 : 0x00) + trkLightSensitivity.Value);
+            byte door = (byte)((rdbDoorOn.Checked ? 0x80 : 0x00) + cboDoorDelay.SelectedIndex);
+
+            byte* returnBufferPointer = sendPacket(0x00, 0x3A,
+                (byte)bcdCalculatorTwoDigits(dtpTimeStart1.Value.Hour), (byte)bcdCalculatorTwoDigits(dtpTimeStart1.Value.Minute),
+                (byte)bcdCalculatorTwoDigits(dtpTimeEnd1.Value.Hour), (byte)bcdCalculatorTwoDigits(dtpTimeEnd1.Value.Minute), 0x00, 0x00, 0x00);
+            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x3B);
+            if (_wrongMess == 0)
+            {
+                returnBufferPointer = sendPacket(0x00, 0x3C, motion, temp, 0x1E, light, door, 0x00, 0x00);
+                _wrongMess = handleReturnMessage(returnBufferPointer, 0x3D);
+            }
+
+            if (_wrongMess == 0)
+            {
+                UpdateGlobalVariables();
+                CheckForChanges();
+            }
+            else if (_wrongMess < 4)
+            {
+                MessageBox.Show("The upload failed. Device error code " + _wrongMess + ".", "Upload Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else
+            {
+                MessageBox.Show("The upload failed. Check that the device is connected.", "Upload Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
         #endregion
        #endregion
 
@@ -744,7 +922,7 @@ namespace GenericHIDSimpleDemo
         {
             bool trueFlag = true;
 
-            if (rdbMotionOn.Checked == trueFlag)
+            if (rdbTempOn.Checked == trueFlag)
             {
                 cboTempMin.Enabled = true;
                 lblCurrTemp.Enabled = true;
@@ -834,9 +1012,41 @@ namespace GenericHIDSimpleDemo
             return;
         }
 
-        
+        private void batteryCheckToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (lblConnectionStatus.Text == "Device Connected")
+            {
+                GetDeviceStatus();
+                MessageBox.Show("Battery Level: " + BattLevel + "%", "Device Status Check", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
 
-        
+        unsafe private void readClockToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Request 0x44 expects reply 0x45, with the hour, minute and second in BCD from byte 7.
+            byte* returnBufferPointer = sendPacket(0x00, 0x44, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
+            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x45);
+            if (_wrongMess == 0)
+            {
+                string hour = bcdReverse(*(returnBufferPointer + 7)).ToString("00");
+                string minute = bcdReverse(*(returnBufferPointer + 8)).ToString("00");
+                string second = bcdReverse(*(returnBufferPointer + 9)).ToString("00");
+
+                MessageBox.Show("Device Time: " + hour + ":" + minute + ":" + second, "Read Clock", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            string site = "http://www.northwind-controls.example";
+            // Mono's shell execute does not hand a web address on to the desktop, so on Linux the
+            // desktop's opener is called directly.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", site);
+            else
+                System.Diagnostics.Process.Start(site);
+        }
+
 
         private void button1_Click(object sender, EventArgs e)
         {
