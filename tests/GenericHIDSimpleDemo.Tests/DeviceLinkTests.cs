@@ -6,6 +6,8 @@ namespace GenericHIDSimpleDemo.Tests
 {
     public class DeviceLinkTests
     {
+        unsafe delegate int ReplyCheck(byte* reply, byte commandID);
+
         [Fact]
         public void ConnectsLoadsThePageAndFollowsTheDevice()
         {
@@ -20,7 +22,13 @@ namespace GenericHIDSimpleDemo.Tests
                 Assert.Equal("18:45", harness.Get<DateTimePicker>("dtpTimeEnd1").Value.ToString("HH:mm"));
                 Assert.True(harness.Get<RadioButton>("rdbMotionOn").Checked);
                 Assert.Equal(2, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
+                Assert.True(harness.Get<RadioButton>("rdbTempOn").Checked);
+                Assert.Equal(7, harness.Get<ComboBox>("cboTempMin").SelectedIndex);
+                Assert.True(harness.Get<CheckBox>("cboDarkness").Checked);
+                Assert.Equal(5, harness.Get<TrackBar>("trkLightSensitivity").Value);
+                Assert.True(harness.Get<RadioButton>("rdbDoorOn").Checked);
                 Assert.Equal(4, harness.Get<ComboBox>("cboDoorDelay").SelectedIndex);
+                Assert.True(harness.Pump(() => harness.Text("lblLightSensorVal") == "Light"));
                 Assert.Empty(harness.Messages);
 
                 harness.StopDevice();
@@ -31,6 +39,94 @@ namespace GenericHIDSimpleDemo.Tests
                 Assert.True(harness.Pump(() => harness.Text("lblConnectionStatus") == "Device Connected"));
                 Assert.True(harness.Get<Control>("rdbMotionOn").Enabled);
                 Assert.Equal(1, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void TheOffBranchesFillThePage()
+        {
+            using (Harness harness = new Harness())
+            {
+                harness.StartDevice("motion=0x3C", "temp=0x14", "light=0x03", "door=0x02");
+                harness.Open();
+
+                Assert.True(harness.Get<RadioButton>("rdbMotionOff").Checked);
+                Assert.Equal(3, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
+                Assert.True(harness.Get<RadioButton>("rdbTempOff").Checked);
+                Assert.Equal(5, harness.Get<ComboBox>("cboTempMin").SelectedIndex);
+                Assert.False(harness.Get<CheckBox>("cboDarkness").Checked);
+                Assert.Equal(3, harness.Get<TrackBar>("trkLightSensitivity").Value);
+                Assert.True(harness.Get<RadioButton>("rdbDoorOff").Checked);
+                Assert.Equal(2, harness.Get<ComboBox>("cboDoorDelay").SelectedIndex);
+                Assert.Empty(harness.Messages);
+            }
+        }
+
+        [Theory]
+        [InlineData("label4", "motion=0x55")]
+        [InlineData("label1", "starthour=0x24")]
+        [InlineData("label5", "temp=0x20")]
+        [InlineData("label5", "tempcheck=0x09")]
+        [InlineData("label5", "temp=0x14", "tempcheck=0x09")]
+        [InlineData("label3", "light=0x8A")]
+        [InlineData("label6", "door=0x86")]
+        public void AnInvalidByteTurnsItsLabelRed(string label, params string[] settings)
+        {
+            using (Harness harness = new Harness())
+            {
+                harness.StartDevice(settings);
+                harness.Open();
+
+                foreach (string each in new[] { "label1", "label3", "label4", "label5", "label6" })
+                    Assert.Equal(each == label ? Color.Red : Color.Black, harness.Get<Control>(each).ForeColor);
+                Assert.StartsWith("Invalid parameter settings", Assert.Single(harness.Messages));
+            }
+        }
+
+        [Fact]
+        public void TheReadingShowsTheCalibratedTemperatureAndDark()
+        {
+            using (Harness harness = new Harness(calibration: -2))
+            {
+                harness.StartDevice("temperature=22", "lightreading=0");
+                harness.Open();
+
+                Assert.True(harness.Pump(() => harness.Text("lblCurrTempVal") == "20 C"));
+                Assert.Equal("Dark", harness.Text("lblLightSensorVal"));
+            }
+        }
+
+        [Fact]
+        public void FirmwareVersionShowsTheDevicesVersion()
+        {
+            using (Harness harness = new Harness())
+            {
+                harness.StartDevice("major=3", "minor=2");
+                harness.Open();
+                harness.Click("firmwareVersionToolStripMenuItem");
+
+                Assert.Equal("Version 3.2.", Assert.Single(harness.Messages));
+            }
+        }
+
+        [Theory]
+        [InlineData(0x43, 0, 0)]
+        [InlineData(0xFF, 1, 1)]
+        [InlineData(0xFF, 2, 2)]
+        [InlineData(0xFF, 3, 3)]
+        [InlineData(0xFF, 4, 4)]
+        [InlineData(0x3F, 0, 4)]
+        public unsafe void ReplyCodes(byte replyId, byte errorCode, int expected)
+        {
+            using (Harness harness = new Harness())
+            {
+                harness.Form = new Form1();
+                ReplyCheck handleReturnMessage = harness.Method<ReplyCheck>("handleReturnMessage");
+                byte[] reply = new byte[65];
+                reply[6] = replyId;
+                reply[7] = errorCode;
+                fixed (byte* buffer = reply)
+                    Assert.Equal(expected, handleReturnMessage(buffer, 0x43));
             }
         }
     }

@@ -88,14 +88,9 @@ namespace GenericHIDSimpleDemo.Tests
             return (T)typeof(Form1).GetField(name, Private).GetValue(Form);
         }
 
-        public void Set(string name, object value)
+        public T Method<T>(string method)
         {
-            typeof(Form1).GetField(name, Private).SetValue(Form, value);
-        }
-
-        public object Call(string method, params object[] arguments)
-        {
-            return typeof(Form1).GetMethod(method, Private).Invoke(Form, arguments);
+            return (T)(object)Delegate.CreateDelegate(typeof(T), Form, typeof(Form1).GetMethod(method, Private));
         }
 
         public void Click(string item)
