@@ -371,7 +371,7 @@ namespace GenericHIDSimpleDemo
                         calibrationValue = int.Parse(setting[1]);
                         valuesRead++;
                     }
-                    else if (setting[0] == "DevicePath" && setting[1].Trim() != "")
+                    else if (setting[0] == "DevicePath")
                     {
                         devicePathValue = setting[1].Trim();
                         valuesRead++;

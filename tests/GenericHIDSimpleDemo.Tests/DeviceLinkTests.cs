@@ -18,16 +18,7 @@ namespace GenericHIDSimpleDemo.Tests
 
                 Assert.Equal("Device Connected", harness.Text("lblConnectionStatus"));
                 Assert.True(harness.Get<Control>("rdbMotionOn").Enabled);
-                Assert.Equal("07:00", harness.Get<DateTimePicker>("dtpTimeStart1").Value.ToString("HH:mm"));
-                Assert.Equal("18:45", harness.Get<DateTimePicker>("dtpTimeEnd1").Value.ToString("HH:mm"));
-                Assert.True(harness.Get<RadioButton>("rdbMotionOn").Checked);
-                Assert.Equal(2, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
-                Assert.True(harness.Get<RadioButton>("rdbTempOn").Checked);
-                Assert.Equal(7, harness.Get<ComboBox>("cboTempMin").SelectedIndex);
-                Assert.True(harness.Get<CheckBox>("cboDarkness").Checked);
-                Assert.Equal(5, harness.Get<TrackBar>("trkLightSensitivity").Value);
-                Assert.True(harness.Get<RadioButton>("rdbDoorOn").Checked);
-                Assert.Equal(4, harness.Get<ComboBox>("cboDoorDelay").SelectedIndex);
+                Assert.Equal("07:00-18:45 motion On 2 temp On 7 night On 5 door On 4", harness.Page());
                 Assert.True(harness.Pump(() => harness.Text("lblLightSensorVal") == "Light"));
                 Assert.Empty(harness.Messages);
 
@@ -38,7 +29,7 @@ namespace GenericHIDSimpleDemo.Tests
                 harness.StartDevice();
                 Assert.True(harness.Pump(() => harness.Text("lblConnectionStatus") == "Device Connected"));
                 Assert.True(harness.Get<Control>("rdbMotionOn").Enabled);
-                Assert.Equal(1, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
+                Assert.Equal("08:00-18:00 motion On 1 temp On 7 night On 5 door On 3", harness.Page());
             }
         }
 
@@ -50,14 +41,7 @@ namespace GenericHIDSimpleDemo.Tests
                 harness.StartDevice("motion=0x3C", "temp=0x14", "light=0x03", "door=0x02");
                 harness.Open();
 
-                Assert.True(harness.Get<RadioButton>("rdbMotionOff").Checked);
-                Assert.Equal(3, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
-                Assert.True(harness.Get<RadioButton>("rdbTempOff").Checked);
-                Assert.Equal(5, harness.Get<ComboBox>("cboTempMin").SelectedIndex);
-                Assert.False(harness.Get<CheckBox>("cboDarkness").Checked);
-                Assert.Equal(3, harness.Get<TrackBar>("trkLightSensitivity").Value);
-                Assert.True(harness.Get<RadioButton>("rdbDoorOff").Checked);
-                Assert.Equal(2, harness.Get<ComboBox>("cboDoorDelay").SelectedIndex);
+                Assert.Equal("08:00-18:00 motion Off 3 temp Off 5 night Off 3 door Off 2", harness.Page());
                 Assert.Empty(harness.Messages);
             }
         }

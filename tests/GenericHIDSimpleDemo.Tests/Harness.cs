@@ -104,6 +104,21 @@ namespace GenericHIDSimpleDemo.Tests
             return Get<Control>(label).Text;
         }
 
+        // The configuration page in short: "start-end", then each switch with its list index or
+        // slider value, e.g. "07:00-18:45 motion On 2 temp On 7 night On 5 door On 4".
+        public string Page()
+        {
+            string[] parts = { "motion", "rdbMotionOn", "cboMotionDelay", "temp", "rdbTempOn", "cboTempMin", "door", "rdbDoorOn", "cboDoorDelay" };
+            string page = Get<DateTimePicker>("dtpTimeStart1").Value.ToString("HH:mm") + "-" + Get<DateTimePicker>("dtpTimeEnd1").Value.ToString("HH:mm");
+            for (int i = 0; i < parts.Length; i += 3)
+            {
+                page += " " + parts[i] + (Get<RadioButton>(parts[i + 1]).Checked ? " On " : " Off ") + Get<ComboBox>(parts[i + 2]).SelectedIndex;
+                if (parts[i] == "temp")
+                    page += " night" + (Get<CheckBox>("cboDarkness").Checked ? " On " : " Off ") + Get<TrackBar>("trkLightSensitivity").Value;
+            }
+            return page;
+        }
+
         public static T Field<T>(Form dialog, string name)
         {
             return (T)dialog.GetType().GetField(name, Private).GetValue(dialog);

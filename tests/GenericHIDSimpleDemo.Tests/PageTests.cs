@@ -77,16 +77,7 @@ namespace GenericHIDSimpleDemo.Tests
 
                 harness.Close();
                 harness.Open();
-                Assert.Equal("07:05", harness.Get<DateTimePicker>("dtpTimeStart1").Value.ToString("HH:mm"));
-                Assert.Equal("19:59", harness.Get<DateTimePicker>("dtpTimeEnd1").Value.ToString("HH:mm"));
-                Assert.True(harness.Get<RadioButton>("rdbMotionOn").Checked);
-                Assert.Equal(2, harness.Get<ComboBox>("cboMotionDelay").SelectedIndex);
-                Assert.True(harness.Get<RadioButton>("rdbTempOn").Checked);
-                Assert.Equal(9, harness.Get<ComboBox>("cboTempMin").SelectedIndex);
-                Assert.True(harness.Get<CheckBox>("cboDarkness").Checked);
-                Assert.Equal(7, harness.Get<TrackBar>("trkLightSensitivity").Value);
-                Assert.True(harness.Get<RadioButton>("rdbDoorOn").Checked);
-                Assert.Equal(4, harness.Get<ComboBox>("cboDoorDelay").SelectedIndex);
+                Assert.Equal("07:05-19:59 motion On 2 temp On 9 night On 7 door On 4", harness.Page());
             }
         }
 
