@@ -82,16 +82,16 @@ namespace GenericHIDSimpleDemo.Tests
         }
 
         [Theory]
-        [InlineData(false, 0, "07 05 19 59 0F 14 1E 03 02")]
-        [InlineData(true, 0, "07 05 19 59 BC 98 1E 85 84")]
-        [InlineData(true, -2, "07 05 19 59 BC 9A 1E 85 84")]
-        public void UploadEncodesEachByte(bool on, int calibration, string expected)
+        [InlineData(false, 1, 5, 3, 2, 0, "07 05 19 59 0F 14 1E 03 02")]
+        [InlineData(true, 3, 9, 5, 4, 0, "07 05 19 59 BC 98 1E 85 84")]
+        [InlineData(true, 3, 9, 5, 4, -2, "07 05 19 59 BC 9A 1E 85 84")]
+        public void UploadEncodesEachByte(bool on, int motionDelay, int tempMin, int light, int doorDelay, int calibration, string expected)
         {
             using (Harness harness = new Harness(calibration: calibration))
             {
                 harness.StartDevice();
                 harness.Open();
-                SetPage(harness, on, on ? 3 : 1, 9 - (on ? 0 : 4), on ? 5 : 3, on ? 4 : 2);
+                SetPage(harness, on, motionDelay, tempMin, light, doorDelay);
                 harness.Get<Button>("cmdUpload").PerformClick();
 
                 Assert.Equal(expected, DeviceConfiguration(harness));
