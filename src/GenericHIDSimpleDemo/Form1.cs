@@ -190,7 +190,9 @@ namespace GenericHIDSimpleDemo
                     }
                 }
             }
-            else
+            // The page is enabled only while connected, and at start; so a missing device is
+            // handled once, not on every tick.
+            else if (dtpTimeStart1.Enabled)
             {
                 if (DeviceWriteStream != null)
                 {

@@ -114,7 +114,6 @@ namespace DeviceStandIn
             byte[] data = new byte[0];
             reply[0] = report[0];
             reply[6] = (byte)(report[1] + 1);
-            DateTime now = DateTime.Now;
             switch (report[1])
             {
                 case 0x3E:
@@ -137,6 +136,7 @@ namespace DeviceStandIn
                     data = new byte[] { State["battery"], State["temperature"], State["lightreading"] };
                     break;
                 case 0x44:
+                    DateTime now = DateTime.Now;
                     data = new byte[] { Bcd(now.Hour), Bcd(now.Minute), Bcd(now.Second) };
                     break;
                 default:
