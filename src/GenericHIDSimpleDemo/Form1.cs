@@ -500,8 +500,9 @@ namespace GenericHIDSimpleDemo
             byte secondConvertchar = (byte)(*(returnBufferPointer + 10));
 
            // The bounds are compared in raw BCD, so 0x23 (23 h) is the largest hour and 0x59 (59
-           // min) the largest minute that passes.
-           if ((valueBeforeXORStartHour < 0x24) && (valueBeforeXORStartMinute < 0x5A) && (firstConvertchar < 0x24) && (secondConvertchar < 0x5A))
+           // min) the largest minute that passes, and each low digit must be 0 to 9.
+           if ((valueBeforeXORStartHour < 0x24) && (valueBeforeXORStartMinute < 0x5A) && (firstConvertchar < 0x24) && (secondConvertchar < 0x5A)
+               && ((valueBeforeXORStartHour & 0x0F) < 0x0A) && ((valueBeforeXORStartMinute & 0x0F) < 0x0A) && ((firstConvertchar & 0x0F) < 0x0A) && ((secondConvertchar & 0x0F) < 0x0A))
             {
                 int firstBoxReverse = this.bcdReverse(firstConvertchar);
                 int secondBoxReverse = this.bcdReverse(secondConvertchar);

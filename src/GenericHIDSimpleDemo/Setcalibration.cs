@@ -137,15 +137,17 @@ namespace GenericHIDSimpleDemo
 
             if (set_value > 30)
             {
-                // Shrinks the offset so cal + CurrentSetting lands on 30. For example, cal 5 with
-                // setting 28 gives 33, so the offset becomes 2.
+                // Shrinks the offset so the setting plus offset lands on 30. For example, cal 5
+                // with setting 28 gives 33, so the offset becomes 2 and the setting 30.
                 CalibrationValue = cal - set_value + 30;
+                CurrentSetting = 30;
             }
             else if (set_value < 15)
             {
                 // Grows the offset so the sum lands on 15. For example, cal -10 with setting 20
-                // gives 10, so the offset becomes -5.
+                // gives 10, so the offset becomes -5 and the setting 15.
                 CalibrationValue = cal - set_value + 15;
+                CurrentSetting = 15;
             }
 
             // Callers read this flag to tell Set from Cancel or closing the window. Only this path

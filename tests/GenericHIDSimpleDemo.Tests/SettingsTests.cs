@@ -110,16 +110,19 @@ namespace GenericHIDSimpleDemo.Tests
             using (Harness harness = new Harness())
             {
                 harness.StartDevice("temp=0x96", "temperature=22");
+                int setting = 0;
                 harness.OnDialog = dialog =>
                 {
                     Harness.Field<NumericUpDown>(dialog, "updwnCalValue").Value = 10;
                     Press(dialog, "button1");
+                    setting = ((SetCalibration)dialog).CurrentSetting;
                 };
                 harness.Open();
                 harness.Click("setTempCalibrationToolStripMenuItem");
 
                 // 22 + 10 passes the 30 degree limit, so the offset is cut to 8.
                 Assert.True(harness.Pump(() => harness.Text("lblCurrTempVal") == "30 C"));
+                Assert.Equal(30, setting);
                 harness.Close();
                 Assert.Contains("TempCalibration=8", harness.Ini());
             }
