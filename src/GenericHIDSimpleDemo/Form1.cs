@@ -94,10 +94,10 @@ namespace GenericHIDSimpleDemo
         {
             // Splits the byte into its high and low nibbles, e.g. 0x23 gives 2 * 10 + 3 = 23. A
             // nibble above 9 is not rejected: 0x1A gives 20.
-            int convertee1 = ((int)(bcdFormatChar >> 4));
-            int convertee2 = ((int)(bcdFormatChar % 0x10));
+            int tens = ((int)(bcdFormatChar >> 4));
+            int units = ((int)(bcdFormatChar % 0x10));
 
-            return ((convertee1 * 10) + convertee2);
+            return ((tens * 10) + units);
         }
 
         #endregion
@@ -113,10 +113,10 @@ namespace GenericHIDSimpleDemo
         /// </summary>
         unsafe private int handleReturnMessage(byte* returnBufferPointer, byte commandID)
         {
-            byte ValueBeforeXOR = (byte)(*(returnBufferPointer + 6));
-            if (commandID == ValueBeforeXOR)
+            byte replyId = (byte)(*(returnBufferPointer + 6));
+            if (commandID == replyId)
                 return 0;
-            else if (ValueBeforeXOR == 0xff)
+            else if (replyId == 0xff)
             {
                 if (*(returnBufferPointer + 7) == 1)
                     return 1;
@@ -411,8 +411,8 @@ namespace GenericHIDSimpleDemo
         unsafe private void GetDeviceStatus()
         {
             byte* returnBufferPointer = sendPacket(0x00, 0x42, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
-            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x43);
-            if (_wrongMess == 0)
+            int replyStatus = handleReturnMessage(returnBufferPointer, 0x43);
+            if (replyStatus == 0)
             {
                 // Nothing on screen is updated when the reply id does not match.
                 BattLevel = (uint)(*(returnBufferPointer + 7));
@@ -472,16 +472,16 @@ namespace GenericHIDSimpleDemo
             // Reply layout: bytes 7 and 8 are the start hour and minute, bytes 9 and 10 the end
             // hour and minute (all BCD), then 11 motion, 12 temperature, 13 temperature check, 14
             // light and 15 door.
-            byte valueBeforeXORStartHour = (byte)(*(returnBufferPointer + 7));
-            byte valueBeforeXORStartMinute = (byte)(*(returnBufferPointer + 8));
+            byte startHourBcd = (byte)(*(returnBufferPointer + 7));
+            byte startMinuteBcd = (byte)(*(returnBufferPointer + 8));
             // Byte 11 keeps motion On in bit 7 and the delay in minutes in the low bits (0x0F =
             // 15, 0x1E = 30, 0x3C = 60), so 0x8F means On with 15 minutes. Any other value turns
             // the motion label red.
-            byte valueBeforeXORMon = (byte)(*(returnBufferPointer + 11));
-            byte valueBeforeXORTemp = (byte)(*(returnBufferPointer + 12));
-            byte valueBeforeXORTempCheck = (byte)(*(returnBufferPointer + 13));
-            byte valueBeforeXORLight = (byte)(*(returnBufferPointer + 14));
-            byte valueBeforeXORDoor = (byte)(*(returnBufferPointer + 15));
+            byte motionValue = (byte)(*(returnBufferPointer + 11));
+            byte tempValue = (byte)(*(returnBufferPointer + 12));
+            byte tempCheckValue = (byte)(*(returnBufferPointer + 13));
+            byte lightValue = (byte)(*(returnBufferPointer + 14));
+            byte doorValue = (byte)(*(returnBufferPointer + 15));
 
             // Once configuration data has been loaded from system, re-set labels to black, this negates the previous invalid parameter problems
             // that may have been flagged up if a config file with illegal parameters had been loaded
@@ -496,25 +496,25 @@ namespace GenericHIDSimpleDemo
             //  CHECK THE RAW DATA TO SEE IF IT'S IN A VALID FORMAT
             // RAW DATA IS BCD - THE TIME IS NOT REPRESENTED IN Hex, so 0x14 in raw data is not 14hrs - you must use bcdReverse to convert from BCD to INT 
 
-            byte firstConvertchar = (byte)(*(returnBufferPointer + 9));
-            byte secondConvertchar = (byte)(*(returnBufferPointer + 10));
+            byte endHourBcd = (byte)(*(returnBufferPointer + 9));
+            byte endMinuteBcd = (byte)(*(returnBufferPointer + 10));
 
            // The bounds are compared in raw BCD, so 0x23 (23 h) is the largest hour and 0x59 (59
            // min) the largest minute that passes, and each low digit must be 0 to 9.
-           if ((valueBeforeXORStartHour < 0x24) && (valueBeforeXORStartMinute < 0x5A) && (firstConvertchar < 0x24) && (secondConvertchar < 0x5A)
-               && ((valueBeforeXORStartHour & 0x0F) < 0x0A) && ((valueBeforeXORStartMinute & 0x0F) < 0x0A) && ((firstConvertchar & 0x0F) < 0x0A) && ((secondConvertchar & 0x0F) < 0x0A))
+           if ((startHourBcd < 0x24) && (startMinuteBcd < 0x5A) && (endHourBcd < 0x24) && (endMinuteBcd < 0x5A)
+               && ((startHourBcd & 0x0F) < 0x0A) && ((startMinuteBcd & 0x0F) < 0x0A) && ((endHourBcd & 0x0F) < 0x0A) && ((endMinuteBcd & 0x0F) < 0x0A))
             {
-                int firstBoxReverse = this.bcdReverse(firstConvertchar);
-                int secondBoxReverse = this.bcdReverse(secondConvertchar);
+                int endHour = this.bcdReverse(endHourBcd);
+                int endMinute = this.bcdReverse(endMinuteBcd);
 
             //Time 1 Start
-            DateTime value1 = new DateTime(2001, 10, 10, this.bcdReverse(valueBeforeXORStartHour), this.bcdReverse(valueBeforeXORStartMinute), 0, 0);
+            DateTime startTime = new DateTime(2001, 10, 10, this.bcdReverse(startHourBcd), this.bcdReverse(startMinuteBcd), 0, 0);
                 // The calendar date is fixed; only the hour and minute come from the device.
-                dtpTimeStart1.Value = value1;
+                dtpTimeStart1.Value = startTime;
 
             //Time 2 End
-                DateTime value2 = new DateTime(2001, 10, 10, firstBoxReverse, secondBoxReverse, 0, 0);
-                dtpTimeEnd1.Value = value2;
+                DateTime endTime = new DateTime(2001, 10, 10, endHour, endMinute, 0, 0);
+                dtpTimeEnd1.Value = endTime;
             
             }
             else 
@@ -527,49 +527,49 @@ namespace GenericHIDSimpleDemo
 
            // Motion Sensor Config Data
 
-            if (valueBeforeXORMon == 0x80)// This means MOTION is ON checked and no delay selected
+            if (motionValue == 0x80)// This means MOTION is ON checked and no delay selected
             {
                 rdbMotionOn.Checked = true;
                 cboMotionDelay.SelectedIndex = 0;
             }
 
-            else if (valueBeforeXORMon == 0x8F)// This means MOTION is ON checked and 15mins selected
+            else if (motionValue == 0x8F)// This means MOTION is ON checked and 15mins selected
             {
                 rdbMotionOn.Checked = true;
                 cboMotionDelay.SelectedIndex = 1;
             }
 
-            else if (valueBeforeXORMon == 0x9E)// This means MOTION is ON checked and 30mins selected
+            else if (motionValue == 0x9E)// This means MOTION is ON checked and 30mins selected
             {
                 rdbMotionOn.Checked = true;
                 cboMotionDelay.SelectedIndex = 2;
             }
 
-            else if (valueBeforeXORMon == 0xBC)// This means MOTION is ON checked and 60mins selected
+            else if (motionValue == 0xBC)// This means MOTION is ON checked and 60mins selected
             {
                 rdbMotionOn.Checked = true;
                 cboMotionDelay.SelectedIndex = 3;
             }
 
-            else if (valueBeforeXORMon == 0x00)// This means MOTION is OFF checked and no delay selected
+            else if (motionValue == 0x00)// This means MOTION is OFF checked and no delay selected
             {
                 rdbMotionOff.Checked = true;
                 cboMotionDelay.SelectedIndex = 0;
             }
 
-            else if (valueBeforeXORMon == 0x0F)// This means MOTION is OFF checked and 15mins selected
+            else if (motionValue == 0x0F)// This means MOTION is OFF checked and 15mins selected
             {
                 rdbMotionOff.Checked = true;
                 cboMotionDelay.SelectedIndex = 1;
             }
 
-            else if (valueBeforeXORMon == 0x1E)// This means MOTION is OFF checked and 30mins selected
+            else if (motionValue == 0x1E)// This means MOTION is OFF checked and 30mins selected
             {
                 rdbMotionOff.Checked = true;
                 cboMotionDelay.SelectedIndex = 2;
             }
 
-            else if (valueBeforeXORMon == 0x3C)// This means MOTION is OFF checked and 60mins selected
+            else if (motionValue == 0x3C)// This means MOTION is OFF checked and 60mins selected
             {
                 rdbMotionOff.Checked = true;
                 cboMotionDelay.SelectedIndex = 3;
@@ -583,11 +583,11 @@ namespace GenericHIDSimpleDemo
            
            // Temperature configuration check on raw values 
 
-            if (valueBeforeXORTemp >= 0x26 && valueBeforeXORTemp <= 0x10C)
+            if (tempValue >= 0x26 && tempValue <= 0x10C)
             {
                 // In both branches byte 13 must lie between 0x0A and 0x1E, otherwise the
                 // temperature label turns red.
-                if (valueBeforeXORTempCheck >= 0x0A && valueBeforeXORTempCheck <= 0x1E)
+                if (tempCheckValue >= 0x0A && tempCheckValue <= 0x1E)
                 {
                     rdbTempOn.Checked = true;
                     rdbTempOff.Checked = false;   
@@ -620,9 +620,9 @@ namespace GenericHIDSimpleDemo
                     label5.ForeColor = System.Drawing.Color.Red; //illegal configuration values are highlighted in red
                 }
             }
-            else if (valueBeforeXORTemp >= 0x0A && valueBeforeXORTemp <= 0x1E) // Temperature Values range is 0x0A - 0x1E ie 10deg - 30 deg
+            else if (tempValue >= 0x0A && tempValue <= 0x1E) // Temperature Values range is 0x0A - 0x1E ie 10deg - 30 deg
             {
-                if (valueBeforeXORTempCheck >= 0x0A && valueBeforeXORTempCheck <= 0x1E)
+                if (tempCheckValue >= 0x0A && tempCheckValue <= 0x1E)
                 {
                     rdbTempOff.Checked = true;
                     rdbTempOn.Checked = false;
@@ -658,7 +658,7 @@ namespace GenericHIDSimpleDemo
            
             //Light configuration check on raw values 
             
-            if (valueBeforeXORLight >= 0x80 && valueBeforeXORLight < 0x8A) // Light value 128 and above represents ON (reg at night). Light sensitivity HEX range 0x80 (128) - 0x89 (137)
+            if (lightValue >= 0x80 && lightValue < 0x8A) // Light value 128 and above represents ON (reg at night). Light sensitivity HEX range 0x80 (128) - 0x89 (137)
             {
                 cboDarkness.Checked = true;
                 trkLightSensitivity.Enabled = true;
@@ -668,9 +668,9 @@ namespace GenericHIDSimpleDemo
                 // 0x80. For example 0x85 gives 5, which fits the track bar maximum of 9.
                 trkLightSensitivity.Value = (int)(*(returnBufferPointer + 14) - 0x80);
             }
-                else if (valueBeforeXORLight < 0x0A) // Light threshold 0x00 - 0x09 with night-time regulation OFF
+                else if (lightValue < 0x0A) // Light threshold 0x00 - 0x09 with night-time regulation OFF
             {
-                trkLightSensitivity.Value = (int)valueBeforeXORLight;
+                trkLightSensitivity.Value = (int)lightValue;
                 cboDarkness.Checked = false;
                 trkLightSensitivity.Enabled = false;
                 lblDark.Enabled = false;
@@ -686,7 +686,7 @@ namespace GenericHIDSimpleDemo
 
             // Door Sensor Config Data
 
-            if (valueBeforeXORDoor >= 0x80 && valueBeforeXORDoor < 0x86) // This means DOOR switch is ON and delay is 0-5
+            if (doorValue >= 0x80 && doorValue < 0x86) // This means DOOR switch is ON and delay is 0-5
             {
                 rdbDoorOn.Checked = true;
                 // 0x80 to 0x85 means the door switch is on. The low bits index cboDoorDelay
@@ -694,7 +694,7 @@ namespace GenericHIDSimpleDemo
                 cboDoorDelay.SelectedIndex = (int)(*(returnBufferPointer + 15) - 0x80);
             }
 
-            else if (valueBeforeXORDoor < 0x06) // This means DOOR switch is OFF and delay is 0-5
+            else if (doorValue < 0x06) // This means DOOR switch is OFF and delay is 0-5
             {
                 rdbDoorOff.Checked = true;
                 cboDoorDelay.SelectedIndex = (int)(*(returnBufferPointer + 15));
@@ -836,21 +836,21 @@ namespace GenericHIDSimpleDemo
             byte* returnBufferPointer = sendPacket(0x00, 0x3A,
                 (byte)bcdCalculatorTwoDigits(dtpTimeStart1.Value.Hour), (byte)bcdCalculatorTwoDigits(dtpTimeStart1.Value.Minute),
                 (byte)bcdCalculatorTwoDigits(dtpTimeEnd1.Value.Hour), (byte)bcdCalculatorTwoDigits(dtpTimeEnd1.Value.Minute), 0x00, 0x00, 0x00);
-            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x3B);
-            if (_wrongMess == 0)
+            int replyStatus = handleReturnMessage(returnBufferPointer, 0x3B);
+            if (replyStatus == 0)
             {
                 returnBufferPointer = sendPacket(0x00, 0x3C, motion, temp, 0x1E, light, door, 0x00, 0x00);
-                _wrongMess = handleReturnMessage(returnBufferPointer, 0x3D);
+                replyStatus = handleReturnMessage(returnBufferPointer, 0x3D);
             }
 
-            if (_wrongMess == 0)
+            if (replyStatus == 0)
             {
                 UpdateGlobalVariables();
                 CheckForChanges();
             }
-            else if (_wrongMess < 4)
+            else if (replyStatus < 4)
             {
-                MessageBox.Show("The upload failed. Device error code " + _wrongMess + ".", "Upload Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show("The upload failed. Device error code " + replyStatus + ".", "Upload Configuration", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else
             {
@@ -1000,8 +1000,8 @@ namespace GenericHIDSimpleDemo
             // Request 0x40 expects reply 0x41, with the major version in byte 7 and the minor in
             // byte 8. The message ends with a dot, e.g. "Version 3.2.".
             byte* returnBufferPointer = sendPacket(0x00, 0x40, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
-            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x41);
-            if (_wrongMess == 0)
+            int replyStatus = handleReturnMessage(returnBufferPointer, 0x41);
+            if (replyStatus == 0)
             {
                 uint receivedMessMajor = (uint)(*(returnBufferPointer + 7));
                 byte receivedMessMinor = (byte)(*(returnBufferPointer + 8));
@@ -1028,8 +1028,8 @@ namespace GenericHIDSimpleDemo
         {
             // Request 0x44 expects reply 0x45, with the hour, minute and second in BCD from byte 7.
             byte* returnBufferPointer = sendPacket(0x00, 0x44, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00);
-            int _wrongMess = handleReturnMessage(returnBufferPointer, 0x45);
-            if (_wrongMess == 0)
+            int replyStatus = handleReturnMessage(returnBufferPointer, 0x45);
+            if (replyStatus == 0)
             {
                 string hour = bcdReverse(*(returnBufferPointer + 7)).ToString("00");
                 string minute = bcdReverse(*(returnBufferPointer + 8)).ToString("00");
