@@ -80,7 +80,7 @@ namespace GenericHIDSimpleDemo
         private int bcdCalculator(sbyte convertee1, sbyte convertee2)
         {
             // Worked example: convertee1 = 52 and convertee2 = 5 give (52 - 51) * 16 + 5 = 21.
-            return (((int)convertee1) - 51) * 16 + ((int)convertee2);
+            return (convertee1 - 51) * 16 + convertee2;
         }
 
         private int bcdCalculatorTwoDigits(int wholeNumber)
@@ -94,8 +94,8 @@ namespace GenericHIDSimpleDemo
         {
             // Splits the byte into its high and low nibbles, e.g. 0x23 gives 2 * 10 + 3 = 23. A
             // nibble above 9 is not rejected: 0x1A gives 20.
-            int tens = ((int)(bcdFormatChar >> 4));
-            int units = ((int)(bcdFormatChar % 0x10));
+            int tens = bcdFormatChar >> 4;
+            int units = bcdFormatChar % 0x10;
 
             return ((tens * 10) + units);
         }
@@ -113,7 +113,7 @@ namespace GenericHIDSimpleDemo
         /// </summary>
         unsafe private int handleReturnMessage(byte* returnBufferPointer, byte commandID)
         {
-            byte replyId = (byte)(*(returnBufferPointer + 6));
+            byte replyId = *(returnBufferPointer + 6);
             if (commandID == replyId)
                 return 0;
             else if (replyId == 0xff)
@@ -415,10 +415,10 @@ namespace GenericHIDSimpleDemo
             if (replyStatus == 0)
             {
                 // Nothing on screen is updated when the reply id does not match.
-                BattLevel = (uint)(*(returnBufferPointer + 7));
+                BattLevel = *(returnBufferPointer + 7);
                 // Bit 7 of byte 8 is dropped, so the reading is 0 to 127; 0x96 reads as 22.
                 CurrentTemp = (uint)(*(returnBufferPointer + 8) & 0x7F);
-                LightReading = (uint)(*(returnBufferPointer + 9));
+                LightReading = *(returnBufferPointer + 9);
                 bool checkStatus = rdbTempOn.Checked;
 
                 if (checkStatus == true)
@@ -472,16 +472,16 @@ namespace GenericHIDSimpleDemo
             // Reply layout: bytes 7 and 8 are the start hour and minute, bytes 9 and 10 the end
             // hour and minute (all BCD), then 11 motion, 12 temperature, 13 temperature check, 14
             // light and 15 door.
-            byte startHourBcd = (byte)(*(returnBufferPointer + 7));
-            byte startMinuteBcd = (byte)(*(returnBufferPointer + 8));
+            byte startHourBcd = *(returnBufferPointer + 7);
+            byte startMinuteBcd = *(returnBufferPointer + 8);
             // Byte 11 keeps motion On in bit 7 and the delay in minutes in the low bits (0x0F =
             // 15, 0x1E = 30, 0x3C = 60), so 0x8F means On with 15 minutes. Any other value turns
             // the motion label red.
-            byte motionValue = (byte)(*(returnBufferPointer + 11));
-            byte tempValue = (byte)(*(returnBufferPointer + 12));
-            byte tempCheckValue = (byte)(*(returnBufferPointer + 13));
-            byte lightValue = (byte)(*(returnBufferPointer + 14));
-            byte doorValue = (byte)(*(returnBufferPointer + 15));
+            byte motionValue = *(returnBufferPointer + 11);
+            byte tempValue = *(returnBufferPointer + 12);
+            byte tempCheckValue = *(returnBufferPointer + 13);
+            byte lightValue = *(returnBufferPointer + 14);
+            byte doorValue = *(returnBufferPointer + 15);
 
             // Once configuration data has been loaded from system, re-set labels to black, this negates the previous invalid parameter problems
             // that may have been flagged up if a config file with illegal parameters had been loaded
@@ -496,8 +496,8 @@ namespace GenericHIDSimpleDemo
             //  CHECK THE RAW DATA TO SEE IF IT'S IN A VALID FORMAT
             // RAW DATA IS BCD - THE TIME IS NOT REPRESENTED IN Hex, so 0x14 in raw data is not 14hrs - you must use bcdReverse to convert from BCD to INT 
 
-            byte endHourBcd = (byte)(*(returnBufferPointer + 9));
-            byte endMinuteBcd = (byte)(*(returnBufferPointer + 10));
+            byte endHourBcd = *(returnBufferPointer + 9);
+            byte endMinuteBcd = *(returnBufferPointer + 10);
 
            // The bounds are compared in raw BCD, so 0x23 (23 h) is the largest hour and 0x59 (59
            // min) the largest minute that passes, and each low digit must be 0 to 9.
@@ -593,7 +593,7 @@ namespace GenericHIDSimpleDemo
                     rdbTempOff.Checked = false;   
 
                     //Gets the number in decimal from the HEX Data
-                    CurrentSet = (int)(*(returnBufferPointer + 12) & 0x7F);
+                    CurrentSet = *(returnBufferPointer + 12) & 0x7F;
 
                     // The On branch drops bit 7 and adds the calibration offset. Example: byte
                     // 0x96 gives CurrentSet 22, and a calibration of -2 selects index 5 ("20°C").
@@ -628,7 +628,7 @@ namespace GenericHIDSimpleDemo
                     rdbTempOn.Checked = false;
                     // In the Off branch the raw byte is used as it is, and the calibration offset
                     // is not added.
-                    CurrentSet = (int)(*(returnBufferPointer + 12));
+                    CurrentSet = *(returnBufferPointer + 12);
 
                     if (CurrentSet > 30)
                     {
@@ -666,11 +666,11 @@ namespace GenericHIDSimpleDemo
                 lblLight.Enabled = true;
                 // 0x80 to 0x89 means night-time regulation is on, with the slider at byte minus
                 // 0x80. For example 0x85 gives 5, which fits the track bar maximum of 9.
-                trkLightSensitivity.Value = (int)(*(returnBufferPointer + 14) - 0x80);
+                trkLightSensitivity.Value = *(returnBufferPointer + 14) - 0x80;
             }
                 else if (lightValue < 0x0A) // Light threshold 0x00 - 0x09 with night-time regulation OFF
             {
-                trkLightSensitivity.Value = (int)lightValue;
+                trkLightSensitivity.Value = lightValue;
                 cboDarkness.Checked = false;
                 trkLightSensitivity.Enabled = false;
                 lblDark.Enabled = false;
@@ -691,13 +691,13 @@ namespace GenericHIDSimpleDemo
                 rdbDoorOn.Checked = true;
                 // 0x80 to 0x85 means the door switch is on. The low bits index cboDoorDelay
                 // directly, so 0x83 selects "3 Minutes" and 0x80 selects "Please select...".
-                cboDoorDelay.SelectedIndex = (int)(*(returnBufferPointer + 15) - 0x80);
+                cboDoorDelay.SelectedIndex = *(returnBufferPointer + 15) - 0x80;
             }
 
             else if (doorValue < 0x06) // This means DOOR switch is OFF and delay is 0-5
             {
                 rdbDoorOff.Checked = true;
-                cboDoorDelay.SelectedIndex = (int)(*(returnBufferPointer + 15));
+                cboDoorDelay.SelectedIndex = *(returnBufferPointer + 15);
             }
             else
             {
@@ -1003,11 +1003,11 @@ namespace GenericHIDSimpleDemo
             int replyStatus = handleReturnMessage(returnBufferPointer, 0x41);
             if (replyStatus == 0)
             {
-                uint receivedMessMajor = (uint)(*(returnBufferPointer + 7));
-                byte receivedMessMinor = (byte)(*(returnBufferPointer + 8));
+                uint receivedMessMajor = *(returnBufferPointer + 7);
+                byte receivedMessMinor = *(returnBufferPointer + 8);
 
                 string major = Convert.ToString(receivedMessMajor);
-                string minor = Convert.ToString((int)receivedMessMinor);
+                string minor = Convert.ToString(receivedMessMinor);
                 string dp = ".";
 
                 MessageBox.Show("Version " + major + dp + minor + dp, "Firmware Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
