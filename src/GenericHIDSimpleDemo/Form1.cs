@@ -296,7 +296,6 @@ namespace GenericHIDSimpleDemo
         /// </summary>
         private void CheckForChanges()
         {
-            bool trueFlag = true;
             bool savedChangeFlag = false;
             
             //CHECK WHETHER THE DATES HAVE CHANGED
@@ -325,7 +324,7 @@ namespace GenericHIDSimpleDemo
             }
 
             //CHECK WHETHER THE DOOR SENSOR CONFIG HAS CHANGED
-            if ((CurrentDoorOn != rdbDoorOn.Checked) || (CurrentDoorOff != rdbDoorOff.Checked) || (CurrentDoorSelected != cboDoorDelay.SelectedIndex) || (savedChangeFlag == trueFlag))
+            if ((CurrentDoorOn != rdbDoorOn.Checked) || (CurrentDoorOff != rdbDoorOff.Checked) || (CurrentDoorSelected != cboDoorDelay.SelectedIndex) || (savedChangeFlag == true))
             {
                 lblToSaveMessage.Visible = true;
             }
@@ -419,9 +418,7 @@ namespace GenericHIDSimpleDemo
                 // Bit 7 of byte 8 is dropped, so the reading is 0 to 127; 0x96 reads as 22.
                 CurrentTemp = (uint)(*(returnBufferPointer + 8) & 0x7F);
                 LightReading = *(returnBufferPointer + 9);
-                bool checkStatus = rdbTempOn.Checked;
-
-                if (checkStatus == true)
+                if (rdbTempOn.Checked == true)
                 {
                     // The calibration offset is applied for display only; e.g. a reading of 22
                     // with calibration -2 shows "20 C".
@@ -436,9 +433,7 @@ namespace GenericHIDSimpleDemo
                     lblCurrTempVal.Text = "-- C";
                 }
 
-                bool checkStatusDark = cboDarkness.Checked;
-
-                if (checkStatusDark == false)
+                if (cboDarkness.Checked == false)
                 {
                     lblLightSensor.Enabled = false;
                     lblLightSensorVal.Enabled = false;
@@ -504,16 +499,13 @@ namespace GenericHIDSimpleDemo
            if ((startHourBcd < 0x24) && (startMinuteBcd < 0x5A) && (endHourBcd < 0x24) && (endMinuteBcd < 0x5A)
                && ((startHourBcd & 0x0F) < 0x0A) && ((startMinuteBcd & 0x0F) < 0x0A) && ((endHourBcd & 0x0F) < 0x0A) && ((endMinuteBcd & 0x0F) < 0x0A))
             {
-                int endHour = this.bcdReverse(endHourBcd);
-                int endMinute = this.bcdReverse(endMinuteBcd);
-
             //Time 1 Start
             DateTime startTime = new DateTime(2001, 10, 10, this.bcdReverse(startHourBcd), this.bcdReverse(startMinuteBcd), 0, 0);
                 // The calendar date is fixed; only the hour and minute come from the device.
                 dtpTimeStart1.Value = startTime;
 
             //Time 2 End
-                DateTime endTime = new DateTime(2001, 10, 10, endHour, endMinute, 0, 0);
+                DateTime endTime = new DateTime(2001, 10, 10, this.bcdReverse(endHourBcd), this.bcdReverse(endMinuteBcd), 0, 0);
                 dtpTimeEnd1.Value = endTime;
             
             }
@@ -609,8 +601,7 @@ namespace GenericHIDSimpleDemo
                     }
                     else
                     {
-                        int result = CurrentSet + TempCalibration - 15;
-                        cboTempMin.SelectedIndex = result;
+                        cboTempMin.SelectedIndex = CurrentSet + TempCalibration - 15;
                     }
 
                 }
@@ -721,15 +712,12 @@ namespace GenericHIDSimpleDemo
         /// </summary>
         private void enableConfigurationPage()
         {
-            bool trueFlag = true;
             dtpTimeStart1.Enabled = true;
             dtpTimeEnd1.Enabled = true;
             rdbMotionOn.Enabled = true;
             rdbMotionOff.Enabled = true;
 
-            bool checkStatus = rdbMotionOn.Checked;
-
-            if (checkStatus == trueFlag)
+            if (rdbMotionOn.Checked == true)
             {
                 cboMotionDelay.Enabled = true;
             }
@@ -737,9 +725,7 @@ namespace GenericHIDSimpleDemo
             rdbTempOn.Enabled = true;
             rdbTempOff.Enabled = true;
 
-            bool checkTempStatus = rdbTempOn.Checked;
-            
-            if (checkTempStatus == trueFlag)
+            if (rdbTempOn.Checked == true)
             {
                 cboTempMin.Enabled = true;
                 lblCurrTemp.Enabled = true;
@@ -749,9 +735,7 @@ namespace GenericHIDSimpleDemo
             cboDarkness.Enabled = true;
             lblDarkness_2.Enabled = true;
 
-            bool checkStatusDark = cboDarkness.Checked;
-
-            if (checkStatusDark == trueFlag)
+            if (cboDarkness.Checked == true)
             {
                 trkLightSensitivity.Enabled = true;
                 lblDark.Enabled = true;
@@ -763,9 +747,7 @@ namespace GenericHIDSimpleDemo
             rdbDoorOn.Enabled = true;
             rdbDoorOff.Enabled = true;
 
-            bool checkStatusDoors = rdbDoorOn.Checked;
-            
-            if (checkStatusDoors == trueFlag)
+            if (rdbDoorOn.Checked == true)
             {
                 cboDoorDelay.Enabled = true;
             }
@@ -893,8 +875,7 @@ namespace GenericHIDSimpleDemo
 
         private void rdbMotionOn_CheckedChanged(object sender, EventArgs e)
         {
-            bool trueFlag = true;
-            cboMotionDelay.Enabled = trueFlag; //need the delay
+            cboMotionDelay.Enabled = true; //need the delay
         }
 
         private void rdbDoorOff_CheckedChanged(object sender, EventArgs e)
@@ -913,9 +894,7 @@ namespace GenericHIDSimpleDemo
             lblCurrTemp.Enabled = false;
             lblCurrTempVal.Enabled = false;
 
-            bool trueFlag = true;
-
-            if (rdbTempOff.Checked == trueFlag)
+            if (rdbTempOff.Checked == true)
             {
                 lblDarkness_2.Visible = false;
             }
@@ -923,9 +902,7 @@ namespace GenericHIDSimpleDemo
 
         private void rdbTempOn_CheckedChanged(object sender, EventArgs e)
         {
-            bool trueFlag = true;
-
-            if (rdbTempOn.Checked == trueFlag)
+            if (rdbTempOn.Checked == true)
             {
                 cboTempMin.Enabled = true;
                 lblCurrTemp.Enabled = true;
@@ -935,7 +912,7 @@ namespace GenericHIDSimpleDemo
             
             // The night-time note is shown only while temperature control is on;
             // rdbTempOff_CheckedChanged hides it.
-            if (rdbTempOn.Checked == trueFlag)
+            if (rdbTempOn.Checked == true)
             {
                 lblDarkness_2.Visible = true;
             }
@@ -945,9 +922,7 @@ namespace GenericHIDSimpleDemo
         
         private void cboDarkness_CheckedChanged(object sender, EventArgs e)
         {
-            bool checkStatusDark = cboDarkness.Checked;
-
-            if (checkStatusDark == false)
+            if (cboDarkness.Checked == false)
             {
                 trkLightSensitivity.Enabled = false;
                 lblDark.Enabled = false;
@@ -1008,9 +983,7 @@ namespace GenericHIDSimpleDemo
 
                 string major = Convert.ToString(receivedMessMajor);
                 string minor = Convert.ToString(receivedMessMinor);
-                string dp = ".";
-
-                MessageBox.Show("Version " + major + dp + minor + dp, "Firmware Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("Version " + major + "." + minor + ".", "Firmware Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             return;
         }
@@ -1061,21 +1034,18 @@ namespace GenericHIDSimpleDemo
 
         private void setTempCalibrationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool trueFlag = true;
             SetCalibration setCalibration = new SetCalibration(TempCalibration, CurrentSet);
             setCalibration.ShowDialog();
-            bool ctrlStatusTemp = cboTempMin.Enabled;
             // The calibration is kept only while the minimum-temperature list is enabled and the
             // value has changed. The ini file is marked for update only when the dialog reports a
             // configuration change.
-            if (ctrlStatusTemp == trueFlag)
+            if (cboTempMin.Enabled == true)
             {
                 int tempCalibratedValue = setCalibration.CalibrationValue;
                 if (TempCalibration != tempCalibratedValue)
                 {
                     TempCalibration = tempCalibratedValue;
-                    bool tempConfigChanged = setCalibration.CalibrationConfigUpdate;
-                    if (tempConfigChanged == trueFlag)
+                    if (setCalibration.CalibrationConfigUpdate == true)
                     {
                         SystemFileRequiresUpdate = true;
                     }

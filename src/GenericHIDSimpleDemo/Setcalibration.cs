@@ -168,9 +168,7 @@ namespace GenericHIDSimpleDemo
 
             // The constructor value must lie within the control's range, -100 to the default
             // maximum of 100. Otherwise setting Value throws.
-            decimal default_value = CalibrationValue;
-
-            updwnCalValue.Value = default_value;
+            updwnCalValue.Value = CalibrationValue;
 
         }
     }
