@@ -27,10 +27,9 @@ namespace GenericHIDSimpleDemo
 
         private void DisposeComponents()
         {
-            System.ComponentModel.IContainer components = this.components;
-            if (components != null)
+            if (this.components != null)
             {
-                components.Dispose();
+                this.components.Dispose();
             }
         }
 

@@ -37,16 +37,16 @@ namespace GenericHIDSimpleDemo
         /// </summary>
         private DateTime CurrentTimeStart = new DateTime();
         private DateTime CurrentTimeEnd = new DateTime();
-        private bool CurrentMotionOff = new Boolean();
-        private bool CurrentMotionOn = new Boolean();
+        private bool CurrentMotionOff = false;
+        private bool CurrentMotionOn = false;
         private int CurrentMotionDelay = 0;
-        private bool CurrentTempOff = new Boolean();
-        private bool CurrentTempOn = new Boolean();
+        private bool CurrentTempOff = false;
+        private bool CurrentTempOn = false;
         private int CurrentTempSelected = 0;
-        private bool CurrentNightTimeReg = new Boolean();
+        private bool CurrentNightTimeReg = false;
         private int CurrentLightValue = 0;
-        private bool CurrentDoorOn = new Boolean();
-        private bool CurrentDoorOff = new Boolean();
+        private bool CurrentDoorOn = false;
+        private bool CurrentDoorOff = false;
         private int CurrentDoorSelected = 0;
         /// <summary>
         /// HID raw device node of the monitor, read from System.ini. One stream writes output
