@@ -585,7 +585,7 @@ namespace GenericHIDSimpleDemo
                     rdbTempOff.Checked = false;   
 
                     //Gets the number in decimal from the HEX Data
-                    CurrentSet = *(returnBufferPointer + 12) & 0x7F;
+                    CurrentSet = tempValue & 0x7F;
 
                     // The On branch drops bit 7 and adds the calibration offset. Example: byte
                     // 0x96 gives CurrentSet 22, and a calibration of -2 selects index 5 ("20°C").
@@ -619,7 +619,7 @@ namespace GenericHIDSimpleDemo
                     rdbTempOn.Checked = false;
                     // In the Off branch the raw byte is used as it is, and the calibration offset
                     // is not added.
-                    CurrentSet = *(returnBufferPointer + 12);
+                    CurrentSet = tempValue;
 
                     if (CurrentSet > 30)
                     {
@@ -657,7 +657,7 @@ namespace GenericHIDSimpleDemo
                 lblLight.Enabled = true;
                 // 0x80 to 0x89 means night-time regulation is on, with the slider at byte minus
                 // 0x80. For example 0x85 gives 5, which fits the track bar maximum of 9.
-                trkLightSensitivity.Value = *(returnBufferPointer + 14) - 0x80;
+                trkLightSensitivity.Value = lightValue - 0x80;
             }
                 else if (lightValue < 0x0A) // Light threshold 0x00 - 0x09 with night-time regulation OFF
             {
@@ -682,13 +682,13 @@ namespace GenericHIDSimpleDemo
                 rdbDoorOn.Checked = true;
                 // 0x80 to 0x85 means the door switch is on. The low bits index cboDoorDelay
                 // directly, so 0x83 selects "3 Minutes" and 0x80 selects "Please select...".
-                cboDoorDelay.SelectedIndex = *(returnBufferPointer + 15) - 0x80;
+                cboDoorDelay.SelectedIndex = doorValue - 0x80;
             }
 
             else if (doorValue < 0x06) // This means DOOR switch is OFF and delay is 0-5
             {
                 rdbDoorOff.Checked = true;
-                cboDoorDelay.SelectedIndex = *(returnBufferPointer + 15);
+                cboDoorDelay.SelectedIndex = doorValue;
             }
             else
             {
